@@ -23,8 +23,6 @@ public class MainMenuScript : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // HTH is read only here, so Hint__ compares against the value saved when the scene
-        // started, not what Hint_brother has written since.
         HTH = PlayerPrefs.GetInt("Hint");
         if (HTH == 200)
         {
@@ -83,7 +81,7 @@ public class MainMenuScript : MonoBehaviour
 
     public void Hint__()
     {
-        if (HTH == 100)
+        if (PlayerPrefs.GetInt("Hint") == 100)
            Helper.isOn = false;
         else
             Helper.isOn = true;

@@ -28,9 +28,7 @@ public class PlayerScript : MonoBehaviour
         float movingY = Input.GetAxis("Vertical");
         Store_local = PlayerRigBody.velocity;
 
-        // Only x is scaled by Time.deltaTime: Speed 10, a 0.02 step and full input give x 0.2 and
-        // z 10.
-        Store_local.x = movingX * Speed * Time.deltaTime;
+        Store_local.x = movingX * Speed;
         Store_local.z = movingY * Speed;
 
         PlayerRigBody.velocity = Store_local;
