@@ -63,7 +63,8 @@ public static class Scenes
         var camera = new Camera();
         var coinCount = new Text();
         var score = new Text();
-        var dontShow = new Toggle();
+        // Ticked as the editor left it; PauseScript unticks it on every load.
+        var dontShow = new Toggle { isOn = true };
         var help = new Toggle();
         var helpImage = new Image();
         Make("Main Camera", "MainCamera", null, new Vector3(0, 6, -55), camera, new TouchScript());

@@ -205,12 +205,17 @@ public class JobTests
     {
         Load(1);
         var handler = On<Game_info_handler_2>("Game_info");
+        var another = Object.Instantiate(Object.FindObjectsOfType<Mag>()[0].gameObject, new Vector3(0, 0, 1000), Quaternion.identity);
         while (!handler.Mag_) Engine.Frame();
         Assert.True(Plays("Perk_sfx"));
-        Assert.Empty(Object.FindObjectsOfType<Mag>());
+        Assert.Single(Object.FindObjectsOfType<Mag>());
         Frames(10);
         Assert.Equal("2", Shown("CountCoins"));
-        Frames(485);
+        Frames(100);
+        another.transform.position = Player.transform.position;
+        Frames(1);
+        Assert.True(another == null);
+        Frames(495);
         Assert.True(handler.Mag_);
         Frames(10);
         Assert.False(handler.Mag_);
@@ -304,7 +309,8 @@ public class JobTests
         buttons.MusicButton();
         buttons.BackButton();
         Assert.True(!Shows("SettingPnl") && Shows("PausePnl"));
-        GameObject.Find("pause_button").SetActive(false);
+        buttons.pause_button.SetActive(false);
+        buttons.Quit_panel.SetActive(true);
         buttons.NO_button();
         Assert.True(Shows("pause_button") && !Shows("Quit_panel"));
     }
