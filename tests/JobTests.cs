@@ -65,13 +65,13 @@ public class JobTests
         Assert.Equal(("12", "30"), (Shown("coin_show"), Shown("high_Score_show")));
         Assert.True(On<Toggle>("Helper").isOn);
         Assert.Equal((-20f, -5f), (On<Slider>("music_Vol").value, On<Slider>("SfxVol").value));
-        On<MainMenuScript>("Menu").OnPlay();
+        var menu = On<MainMenuScript>("Menu");
+        menu.OnPlay();
         Assert.Equal(1, SceneManager.loadedIndex);
         Assert.True(Shows("Game_info") && !Shows("Menu"));
-        SceneManager.LoadScene(0);
-        On<MainMenuScript>("Menu").MainMenu();
-        Assert.True(Shows("Menu"));
-        On<MainMenuScript>("Menu").OnQuit();
+        menu.MainMenu();
+        Assert.True(SceneManager.loadedIndex == 0 && Shows("Menu"));
+        menu.OnQuit();
         Assert.True(Application.hasQuit);
     }
 

@@ -99,7 +99,8 @@ namespace UnityEngine
         static System.Random draw = new System.Random();
         public static void InitState(int seed) => draw = new System.Random(seed);
         public static int Range(int min, int max) => draw.Next(min, max);
-        public static float Range(float min, float max) => min + (float)draw.NextDouble() * (max - min);
+        // The top is in, as in Unity.
+        public static float Range(float min, float max) => min + (float)(draw.Next(int.MaxValue) / (double)(int.MaxValue - 1)) * (max - min);
 
         public static Vector2 insideUnitCircle
         {
