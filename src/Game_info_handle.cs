@@ -118,8 +118,9 @@ public class Game_info_handle : LANDELIO
             timer = 0;
             score_timer = 0;
             Player_speed_handler = 0;
-            // Throws if no "Player" is tagged, for example after it has been destroyed.
-            GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().HVel = 0;
+            // The player is destroyed on death, so its speed is zeroed only while it exists.
+            if (GameObject.FindGameObjectWithTag("Player") != null)
+                GameObject.FindGameObjectWithTag("Player").GetComponent<Player>().HVel = 0;
             Levels_timer = 0;
             Tile_movement_ = false;
              Par_for_up = Vector3.zero;

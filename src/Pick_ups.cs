@@ -143,19 +143,17 @@ if (color_Value < 3 && color_Value > 2)
         if (Game_info_2.Mag_ && player_radius < 15 && Main_player != null)
         {
 
-            // Translate is in local space after LookAt, so the motion does not follow the world
-            // direction exactly.
             Vector3 MP_DIRECTIONS = Main_player.transform.position - transform.position;
-            transform.LookAt(MP_DIRECTIONS);
-            transform.Translate(MP_DIRECTIONS * Time.deltaTime * 30);
+            transform.LookAt(Main_player.transform.position);
+            transform.Translate(MP_DIRECTIONS * Time.deltaTime * 30, Space.World);
            
         }
         //fix pick ups position
         if (X_value != transform.position.x&& player_radius < 15 && Main_player != null)
         {
             Vector3 MP_DIRECTIONS = Main_player.transform.position - transform.position;
-            transform.LookAt(MP_DIRECTIONS);
-            transform.Translate(MP_DIRECTIONS * Time.deltaTime * 15);
+            transform.LookAt(Main_player.transform.position);
+            transform.Translate(MP_DIRECTIONS * Time.deltaTime * 15, Space.World);
            
         }
     }
