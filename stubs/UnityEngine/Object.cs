@@ -184,7 +184,6 @@ namespace UnityEngine
             eulerAngles = new Vector3(-MathF.Asin(d.y) * 180f / MathF.PI, MathF.Atan2(d.x, d.z) * 180f / MathF.PI, 0);
         }
 
-        public void Translate(Vector3 translation) => position += rotation * translation;
         public void Translate(Vector3 translation, Space relativeTo) => position += relativeTo == Space.World ? translation : rotation * translation;
     }
 
