@@ -31,8 +31,7 @@ public class Menu_BG : MonoBehaviour {
 	void Update () {
         //move trough z aaries and destroy itself when it exits from camera view
         transform.position += Vector3.back * Time.deltaTime * 11;
-        Vector3 temp = transform.position;
-        if(temp.z< heldes.transform.position.z)
+        if(transform.position.z< heldes.transform.position.z)
         {
             dest = true;
         }
@@ -43,10 +42,9 @@ public class Menu_BG : MonoBehaviour {
 
         //instantiate tiles randomly
 
-        Vector3 temp_2 = transform.position;
         // tMr only counts while this tile is behind the "Spawn" point, so the spawn happens 5
         // seconds after that.
-        if (temp_2.z < spawn.transform.position.z)
+        if (transform.position.z < spawn.transform.position.z)
         {
             tMr += Time.deltaTime;
         }

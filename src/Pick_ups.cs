@@ -116,9 +116,8 @@ if (color_Value < 3 && color_Value > 2)
             // bobbing.
             transform.position += Game_info_.Par_for_down;
 
-            Vector3 temp = transform.position;
             // The pickup bobs between y 0.9 and 2.4, reversing direction and spin at each end.
-            if (temp.y < .9f)
+            if (transform.position.y < .9f)
             {
                 top = !top;
             }
@@ -129,8 +128,7 @@ if (color_Value < 3 && color_Value > 2)
         if (!top)
         {
             transform.position += Game_info_.Par_for_up;
-            Vector3 temp = transform.position;
-            if (temp.y > 2.4f)
+            if (transform.position.y > 2.4f)
             {
                 top = !top;
             }

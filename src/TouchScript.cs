@@ -45,10 +45,9 @@ public class TouchScript : MonoBehaviour
 
                 if (touch.phase == TouchPhase.Began)
                 {
-                    Vector2 loco_vec = touch.position;
                     //move right
 
-                    if (loco_vec.x > t_loco.x)
+                    if (touch.position.x > t_loco.x)
                         Right = true;
 
 
