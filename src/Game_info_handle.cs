@@ -68,7 +68,7 @@ public class Game_info_handle : LANDELIO
         Tile_speed_handler =0.3f;
         Player_speed_handler =20;
         //instantiate player
-        Instantiate(First_inst_obj[0], new Vector3(0, 0, 0), Quaternion.identity);
+        Instantiate(First_inst_obj[0], Vector3.zero, Quaternion.identity);
         // Set far beyond any normal play time, so the level stop at the end of Speed_manager
         // practically never fires.
         Levels_finish_time = 2000000;

@@ -50,7 +50,7 @@ if (color_Value < 2 && color_Value > 1)
             rend_color.material.color = grey_color;
      color_score_values_by_color = 7;
         }
-if (color_Value < 3 && color_Value > 2)
+if (color_Value < Maximum_value_of_color && color_Value > 2)
  {
             rend_color.material.color = Yellow_color;
      color_score_values_by_color = 5;
