@@ -7,7 +7,7 @@ using UnityEngine;
 public class Player : MonoBehaviour {
 
     // Use this for initialization
-    Rigidbody ZRB;
+    Rigidbody rb_player;
     public float Speed;
     [SerializeField]
     float GT_values;
@@ -40,7 +40,7 @@ public class Player : MonoBehaviour {
     public float HVel;
 
     void Start () {
-        ZRB = GetComponent<Rigidbody>();
+        rb_player = GetComponent<Rigidbody>();
         TouchS = Camera.main.GetComponent<TouchScript>();
 
         B_left = false;
@@ -63,10 +63,10 @@ public class Player : MonoBehaviour {
         // Reads the speed every physics step, so pause and death, which set it to 0, stop sideways
         // motion at once.
         Speed = Game_info.Player_speed_handler;
-        rooll();
+        Roll();
         Movement();
     }
-    void rooll()
+    void Roll()
     {
         
         
@@ -139,10 +139,10 @@ public class Player : MonoBehaviour {
          float touch_vel = TouchS.Trans_values;
         
         // The height is pinned to 1.5 each step, so y velocity changes have no lasting effect.
-        ZRB.transform.position = new Vector3(transform.position.x,1.5f,transform.position.z);
-        Store_local = ZRB.velocity;
+        rb_player.transform.position = new Vector3(transform.position.x,1.5f,transform.position.z);
+        Store_local = rb_player.velocity;
         Store_local.x = touch_vel * Speed;
-        ZRB.velocity = Store_local;
+        rb_player.velocity = Store_local;
 
     }
 }

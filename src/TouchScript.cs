@@ -1,7 +1,7 @@
 /*
  * Turns touches into a steering value. A touch that begins right or left of the Player-tagged
- * object's screen position sets a flag, and FunX moves Trans_values toward 1 or -1 while the flag
- * holds and eases it back to 0 after release. FunX runs before touches are read, so a new touch
+ * object's screen position sets a flag, and Steer moves Trans_values toward 1 or -1 while the flag
+ * holds and eases it back to 0 after release. Steer runs before touches are read, so a new touch
  * takes effect next frame.
  */
 using UnityEngine;
@@ -27,7 +27,7 @@ public class TouchScript : MonoBehaviour
 
     void Update()
     {
-        FunX();
+        Steer();
         // The target is cached the first frame a Player exists; the second check searches again
         // each frame and skips touches when none is found.
         if (GameObject.FindGameObjectWithTag("Player") != null && !Once_checker)
@@ -37,7 +37,7 @@ public class TouchScript : MonoBehaviour
         }
         if (GameObject.FindGameObjectWithTag("Player") != null)
         {
-            Vector3 t_loco = camera.WorldToScreenPoint(target.transform.position);
+            Vector3 target_on_screen = camera.WorldToScreenPoint(target.transform.position);
 
             for (int i = 0; i < Input.touchCount; i++)
             {
@@ -47,11 +47,11 @@ public class TouchScript : MonoBehaviour
                 {
                     //move right
 
-                    if (touch.position.x > t_loco.x)
+                    if (touch.position.x > target_on_screen.x)
                         Right = true;
 
 
-                    if (touch.position.x < t_loco.x)
+                    if (touch.position.x < target_on_screen.x)
                         Left = true;
 
                 }
@@ -71,7 +71,7 @@ public class TouchScript : MonoBehaviour
 
 
 
-    void FunX()
+    void Steer()
     {
 
         if (Right == true)
