@@ -10,12 +10,12 @@ public class Game_info_handler_2 : MonoBehaviour {
     public bool Mag_;
     public float Mag_duration;
     public float Mag_timer;
-    Game_info_handle Game_infoo;
+    Game_info_handle Game_info;
     
     void Start () {
 
         Mag_duration = 10;
-        Game_infoo = GameObject.FindGameObjectWithTag("Game_info").GetComponent<Game_info_handle>();
+        Game_info = GameObject.FindGameObjectWithTag("Game_info").GetComponent<Game_info_handle>();
        
     }
 	
@@ -28,7 +28,7 @@ public class Game_info_handler_2 : MonoBehaviour {
     private void Magnet_()
     {
         // Time spent paused does not count toward the magnet duration.
-        if(Mag_ && !Game_infoo.Game_pause)
+        if(Mag_ && !Game_info.Game_pause)
         {
             Mag_timer += Time.deltaTime;
             if(Mag_timer >= Mag_duration)

@@ -9,18 +9,18 @@ public class Helping : MonoBehaviour {
 
     // Use this for initialization
     public Toggle dont_show__;
-    Game_info_handle Game_info__;
+    Game_info_handle Game_info;
     float timer;
-    bool FT;
+    bool First_time;
     public Image Image_Help;
     int Hint_;
     public Toggle THelp;
     bool Always;
     void Start () {
         
-        Game_info__ = GameObject.FindGameObjectWithTag("Game_info").GetComponent<Game_info_handle>();
+        Game_info = GameObject.FindGameObjectWithTag("Game_info").GetComponent<Game_info_handle>();
         Always = true;
-        FT = true;
+        First_time = true;
 
     }
 	
@@ -33,12 +33,12 @@ public class Helping : MonoBehaviour {
         {
             timer += Time.deltaTime;
             //show panel at a time 
-            if (timer > .5 && FT && Always)
+            if (timer > .5 && First_time && Always)
             {
-                // FT makes the panel show only once per scene load; Always stops it after the help
-                // toggle is used.
-                FT = false;
-                Game_info__.Pause();
+                // First_time makes the panel show only once per scene load; Always stops it after the
+                // help toggle is used.
+                First_time = false;
+                Game_info.Pause();
                 Image_Help.gameObject.SetActive(true);
             }
         }
@@ -50,7 +50,7 @@ public class Helping : MonoBehaviour {
     {
         // Calls Pause again to resume, which only works if 0.2 s have passed since the panel
         // paused the game.
-        Game_info__.Pause();
+        Game_info.Pause();
        Image_Help.gameObject.SetActive(false);
     }
 

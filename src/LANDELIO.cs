@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class LANDELIO : MonoBehaviour
 {
-    protected int Two_2(int x) {
+    protected int Square(int x) {
         return x * x;
     }
 

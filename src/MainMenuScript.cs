@@ -15,7 +15,7 @@ public class MainMenuScript : MonoBehaviour
     public Text high_Score_show;
     public Slider music_Vol;
     public Slider SfxVol;
-    int HTH;
+    int Hint_;
 
     public Toggle Helper;
 
@@ -23,8 +23,8 @@ public class MainMenuScript : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        HTH = PlayerPrefs.GetInt("Hint");
-        if (HTH == 200)
+        Hint_ = PlayerPrefs.GetInt("Hint");
+        if (Hint_ == 200)
         {
             Helper.isOn = true;
         } else

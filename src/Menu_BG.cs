@@ -11,7 +11,7 @@ public class Menu_BG : MonoBehaviour {
     // Use this for initialization
     GameObject spawn;
     float _timer_for_des;
-    float tMr;
+    float spawn_timer;
     bool done;
     public GameObject[] Tiles_array;
     GameObject Random_selcted_Tile;
@@ -20,7 +20,7 @@ public class Menu_BG : MonoBehaviour {
     GameObject heldes;
     void Start () {
         _timer_for_des = 0;
-        tMr = 0;
+        spawn_timer = 0;
         done = true;
         dest = false;
         spawn = GameObject.Find("Spawn");
@@ -42,14 +42,14 @@ public class Menu_BG : MonoBehaviour {
 
         //instantiate tiles randomly
 
-        // tMr only counts while this tile is behind the "Spawn" point, so the spawn happens 5
-        // seconds after that.
+        // spawn_timer only counts while this tile is behind the "Spawn" point, so the spawn happens
+        // 5 seconds after that.
         if (transform.position.z < spawn.transform.position.z)
         {
-            tMr += Time.deltaTime;
+            spawn_timer += Time.deltaTime;
         }
         // done allows one spawn per tile, so each tile creates only one successor.
-        if (done && tMr > 5)
+        if (done && spawn_timer > 5)
         {
             done = false;
             // The upper bound is exclusive, giving 1 to 10, so Tiles_array must hold at least ten

@@ -141,17 +141,17 @@ if (color_Value < Maximum_value_of_color && color_Value > 2)
         if (Game_info_2.Mag_ && player_radius < 15 && Main_player != null)
         {
 
-            Vector3 MP_DIRECTIONS = Main_player.transform.position - transform.position;
+            Vector3 to_player = Main_player.transform.position - transform.position;
             transform.LookAt(Main_player.transform.position);
-            transform.Translate(MP_DIRECTIONS * Time.deltaTime * 30, Space.World);
+            transform.Translate(to_player * Time.deltaTime * 30, Space.World);
            
         }
         //fix pick ups position
         if (X_value != transform.position.x&& player_radius < 15 && Main_player != null)
         {
-            Vector3 MP_DIRECTIONS = Main_player.transform.position - transform.position;
+            Vector3 to_player = Main_player.transform.position - transform.position;
             transform.LookAt(Main_player.transform.position);
-            transform.Translate(MP_DIRECTIONS * Time.deltaTime * 15, Space.World);
+            transform.Translate(to_player * Time.deltaTime * 15, Space.World);
            
         }
     }
