@@ -35,8 +35,8 @@ public class Helping : MonoBehaviour {
             //show panel at a time 
             if (timer > .5 && First_time && Always)
             {
-                // First_time makes the panel show only once per scene load; Always stops it after the
-                // help toggle is used.
+                // First_time makes the panel show only once per scene load; Always stops it after
+                // the help toggle is used.
                 First_time = false;
                 Game_info.Pause();
                 Image_Help.gameObject.SetActive(true);
